@@ -156,13 +156,13 @@ namespace ConnectSharpClient
 			// Send the request.
 			eConnectionError err = ConnectClient.ConnectSendRequest(cr, c, boc);
 			// A send failure returns without any message.
-			if (err != eConnectionError.eConnectionError_Success)
+			if (err != eConnectionError.eNone)
 				return;
 
 			// Create a container to hold the response object we receive after sending the request.
 			var bog = new BasicObjectGroup();
 			ConnectClient.ProcessConnectReply(bog, boc, eActionType.eCreateContact);
-			if (err != eConnectionError.eConnectionError_Success)
+			if (err != eConnectionError.eNone)
 				return;
 
 			// Get the response object form the response object container.

@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using System.Windows;
-using Microsoft.Windows.Controls;
 
 namespace ConnectSharpClient.Controls
 {

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Net.Mime;
 using System.Windows;
 using System.Windows.Data;
-using Microsoft.Windows.Controls;
 
 namespace ConnectSharpClient.Resources
 {

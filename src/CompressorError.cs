@@ -1,0 +1,7 @@
+public enum CompressorError {
+  eCompressNoError,
+  eCompressAborted,
+  eCompressReadFail,
+  eCompressWriteFail,
+  eCompressUnsupported
+}
