@@ -13,6 +13,8 @@ namespace ConnectSharpClient
 		public LoginControl()
 		{
 			InitializeComponent();
+			// The caption follows this page however it is shown, WindowUpdate's No Thanks too.
+			IsVisibleChanged += ( sender, e ) => { if( (bool)e.NewValue ) MainWindow.m_MainWindow.PageCaption.Text = "Log In"; };
 
 			CredManager cred_manager = ConnectClient.CreateCredManager();
 			Utf8Str username = new Utf8Str();

@@ -55,7 +55,7 @@ namespace ConnectSharpClient
 				update_window.downloadurl = checker.GetDownloadUrl();
 				update_window.newversion = checker.GetVersion();
 				m_showNag = true;
-				ShowPage( update_window, "A new version is available" );
+				ShowPage( update_window, "Version " + update_window.newversion + " is available" );
 				return;
 			}
 			// Goes on as WindowUpdate's No Thanks does.

@@ -208,10 +208,11 @@ SWIGEXPORT void SWIGSTDCALL CSharp_BasicDataObject_Merge(BasicDataObject *o, Bas
 			o->fields[field.first] = field.second;
 }
 
-// The upcast and the cast of each kind of data object; the cast gives null for another kind.
-#define DATA_CLASS(NAME, CAST, KIND) \
-	SWIGEXPORT BasicDataObject *SWIGSTDCALL CSharp_##NAME##Upcast(BasicDataObject *p) { return p; } \
-	SWIGEXPORT BasicDataObject *SWIGSTDCALL CSharp_##CAST(BasicObject *o) { \
+#define UPCAST(NAME) \
+	SWIGEXPORT BasicDataObject *SWIGSTDCALL CSharp_##NAME##Upcast(BasicDataObject *p) { return p; }
+// The cast gives null for an object of another kind.
+#define CAST(NAME, KIND) \
+	SWIGEXPORT BasicDataObject *SWIGSTDCALL CSharp_##NAME(BasicObject *o) { \
 		return o && o->kind == KIND ? static_cast<BasicDataObject *>(o) : nullptr; \
 	}
 // The constructor and destructor of a kind that the program makes itself.
@@ -219,12 +220,17 @@ SWIGEXPORT void SWIGSTDCALL CSharp_BasicDataObject_Merge(BasicDataObject *o, Bas
 	SWIGEXPORT BasicDataObject *SWIGSTDCALL CSharp_new_##NAME() { return new BasicDataObject(KIND); } \
 	SWIGEXPORT void SWIGSTDCALL CSharp_delete_##NAME(BasicDataObject *p) { delete p; }
 
-DATA_CLASS(ConnectShare, CastToShare, kShare)
-DATA_CLASS(ConnectInvite, CastToInvite, kInvite)
-DATA_CLASS(ConnectUserInfo, CastToUserInfo, kUserInfo)
-DATA_CLASS(ConnectServerError, CastToServerError, kServerError)
-DATA_CLASS(ConnectContact, CastToContact, kContact)
-DATA_CLASS(ConnectAccountInfo, CastToAccountInfo, kAccountInfo)
+UPCAST(ConnectShare)
+UPCAST(ConnectInvite)
+UPCAST(ConnectUserInfo)
+UPCAST(ConnectServerError)
+UPCAST(ConnectContact)
+UPCAST(ConnectAccountInfo)
+CAST(CastToShare, kShare)
+CAST(CastToInvite, kInvite)
+CAST(CastToUserInfo, kUserInfo)
+CAST(CastToServerError, kServerError)
+CAST(CastToContact, kContact)
 NEW_DATA_CLASS(ConnectShare, kShare)
 NEW_DATA_CLASS(ConnectInvite, kInvite)
 NEW_DATA_CLASS(ConnectUserInfo, kUserInfo)
@@ -368,6 +374,7 @@ static int Upload(const fs::path &account, Fields share, BasicObjectContainer &r
 	std::ofstream out(stored, std::ios::binary);
 	std::uintmax_t size = fs::file_size(local_file), done = 0;
 	transferAbort = false;
+	transferProgress = 0;
 	std::vector<char> buffer(1 << 16);
 	while (in) {
 		if (transferAbort) {
