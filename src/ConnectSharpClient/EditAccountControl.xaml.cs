@@ -26,8 +26,10 @@ namespace ConnectSharpClient
 
 		private void HandleVisibleChanged( object sender, DependencyPropertyChangedEventArgs e )
 		{
+			if( !(bool)e.NewValue )
+				return;
 			ConnectUserInfo user_info = GetUserInfo();
-			if( !(bool)e.NewValue || user_info == null )
+			if( user_info == null )
 				return;
 
 			name_box.Text = m_name = Utils.FromUtf8( user_info.GetStringBytes( ConnectClient.USER_INFO_FIELD_NAME ) );
