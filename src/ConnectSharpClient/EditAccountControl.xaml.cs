@@ -19,16 +19,11 @@ namespace ConnectSharpClient
 			this.IsVisibleChanged += new DependencyPropertyChangedEventHandler( HandleVisibleChanged );
 		}
 
-		private static ConnectUserInfo GetUserInfo()
-		{
-			return ConnectClient.CastToUserInfo( MainWindow.m_user_data.GetFirstObject() );
-		}
-
 		private void HandleVisibleChanged( object sender, DependencyPropertyChangedEventArgs e )
 		{
 			if( !(bool)e.NewValue )
 				return;
-			ConnectUserInfo user_info = GetUserInfo();
+			ConnectUserInfo user_info = MainWindow.GetUserInfo();
 			if( user_info == null )
 				return;
 
@@ -77,7 +72,7 @@ namespace ConnectSharpClient
 				return;
 			}
 
-			GetUserInfo().Merge( updated );
+			MainWindow.GetUserInfo().Merge( updated );
 			MainWindow.m_authInfo.m_username = email;
 			if( password_box.Password != "" )
 				MainWindow.m_authInfo.m_password = password_box.Password;

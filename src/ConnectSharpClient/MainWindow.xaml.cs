@@ -159,6 +159,14 @@ namespace ConnectSharpClient
 			return null;
 		}
 
+		/// <summary>
+		/// The user's info: the first object of m_user_data.
+		/// </summary>
+		public static ConnectUserInfo GetUserInfo()
+		{
+			return ConnectClient.CastToUserInfo( m_user_data.GetFirstObject() );
+		}
+
 		public static bool CheckParserError( eConnectParserError err, BasicObjectGroup group, BasicObjectContainer container )
 		{
 			return err == eConnectParserError.eParserNone;

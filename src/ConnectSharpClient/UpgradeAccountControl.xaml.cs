@@ -25,7 +25,7 @@ namespace ConnectSharpClient
         {
             if (!(bool)e.NewValue)
                 return;
-            ConnectUserInfo user_info = ConnectClient.CastToUserInfo(MainWindow.m_user_data.GetFirstObject());
+            ConnectUserInfo user_info = MainWindow.GetUserInfo();
             string group_name = (user_info == null) ? null : user_info.GetString(ConnectClient.USER_INFO_FIELD_GROUP_NAME);
             if (Array.IndexOf(Enum.GetNames(typeof(AccountTableModel.AccountTypeEnum)), group_name) >= 0)
                 m_model.AccountType = (AccountTableModel.AccountTypeEnum)Enum.Parse(typeof(AccountTableModel.AccountTypeEnum), group_name);

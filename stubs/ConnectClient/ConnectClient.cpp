@@ -190,7 +190,7 @@ SWIGEXPORT const char *SWIGSTDCALL CSharp_BasicDataObject_GetStringBytes(BasicDa
 }
 
 SWIGEXPORT void SWIGSTDCALL CSharp_BasicDataObject_SetStringBytes(BasicDataObject *o, const char *name, const char *data) {
-	o->fields[name] = data ? data : "";
+	CSharp_BasicDataObject_SetString__SWIG_1(o, name, data);
 }
 
 SWIGEXPORT void SWIGSTDCALL CSharp_BasicDataObject_SetBool(BasicDataObject *o, const char *name, unsigned int flag) {

@@ -30,17 +30,12 @@ namespace ConnectSharpClient.Controls.AddFiles
 			return Path.GetFileName( path.Trim() );
 		}
 
-		private static ConnectUserInfo GetUserInfo()
-		{
-			return ConnectClient.CastToUserInfo( MainWindow.m_user_data.GetFirstObject() );
-		}
-
 		/// <summary>
 		/// Several files, or any file when the account says so, go into one archive first.
 		/// </summary>
 		private bool NeedsArchive()
 		{
-			return m_files.Count > 1 || GetUserInfo().GetBool( ConnectClient.USER_INFO_FIELD_CS );
+			return m_files.Count > 1 || MainWindow.GetUserInfo().GetBool( ConnectClient.USER_INFO_FIELD_CS );
 		}
 
 		private void ClickAdd( object sender, RoutedEventArgs e )
@@ -71,7 +66,7 @@ namespace ConnectSharpClient.Controls.AddFiles
 			MainWindow main_window = (MainWindow)Window.GetWindow( this );
 			string filename = GetFilename( m_files[0] );
 			if( NeedsArchive() )
-				filename = Path.GetFileNameWithoutExtension( filename ) + "." + GetUserInfo().GetString( ConnectClient.USER_INFO_FIELD_COMP_TYPE );
+				filename = Path.GetFileNameWithoutExtension( filename ) + "." + MainWindow.GetUserInfo().GetString( ConnectClient.USER_INFO_FIELD_COMP_TYPE );
 			main_window.add_files_progress.currFilename = filename;
 			main_window.add_files_progress.currDescription = description_box.Text;
 			main_window.ShowPage( main_window.add_files_progress, "Sharing Files" );
@@ -87,7 +82,7 @@ namespace ConnectSharpClient.Controls.AddFiles
 			string[] files = m_files.ToArray();
 			string name = progress.currFilename;
 			string description = progress.currDescription;
-			string comp_type = GetUserInfo().GetString( ConnectClient.USER_INFO_FIELD_COMP_TYPE );
+			string comp_type = MainWindow.GetUserInfo().GetString( ConnectClient.USER_INFO_FIELD_COMP_TYPE );
 			m_archiving = NeedsArchive();
 			m_stepsDone = 0;
 			m_cancelled = false;
