@@ -132,6 +132,11 @@ namespace ConnectSharpClient
 				MessageBox.Show	("Not enough params");
 				return;
 			}
+			if (e.Args[0] == "-importgooglecontacts")
+			{
+				AddGoogleContact(e.Args[1], e.Args[2], e.Args[3], e.Args[4], float.Parse(e.Args[5], System.Globalization.CultureInfo.InvariantCulture));
+				Shutdown();
+			}
 		}
 
 		//*************************************

@@ -76,6 +76,14 @@ namespace ConnectSharpClient
 			MainWindow.m_authInfo.m_username = email;
 			if( password_box.Password != "" )
 				MainWindow.m_authInfo.m_password = password_box.Password;
+			if( email != m_email || password_box.Password != "" )
+			{
+				// A saved "Remember me" login takes the new e-mail and password.
+				CredManager cred_manager = ConnectClient.CreateCredManager();
+				if( cred_manager.LoadCredentials( new Utf8Str(), new Utf8Str() ) == ConnectCredResult.eCredNoError )
+					cred_manager.SaveCredentials( MainWindow.m_authInfo.m_username, MainWindow.m_authInfo.m_password );
+				ConnectClient.DestroyCredManager( cred_manager );
+			}
 			ShowAccount();
 			MainWindow.SetAccountStatusText( "The account was updated." );
 		}

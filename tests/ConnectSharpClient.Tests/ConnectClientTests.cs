@@ -161,6 +161,37 @@ namespace ConnectSharpClient.Tests
 		}
 
 		[Fact]
+		public void ExpireAndResetInvites()
+		{
+			CreateAccount();
+			string share_id = ShareFile( "shared.txt", "x" ).GetString( ConnectClient.SHARE_FIELD_ID );
+			string expired_id = ConnectClient.CastToInvite( SendFirst( eActionType.eCreateInvite, Invite( share_id, "bob@example.test" ) ) ).GetString( ConnectClient.INVITE_FIELD_ID );
+			string reset_id = ConnectClient.CastToInvite( SendFirst( eActionType.eCreateInvite, Invite( share_id, "eve@example.test" ) ) ).GetString( ConnectClient.INVITE_FIELD_ID );
+
+			// As SearchControl.ClickExpire builds it.
+			var expire = new ConnectInvite();
+			expire.SetString( ConnectClient.INVITE_FIELD_ID, expired_id );
+			expire.SetString( ConnectClient.INVITE_FIELD_EXPIRATION, DateTime.Today.ToString( "yyyy-MM-dd" ) );
+			SendFirst( eActionType.eUpdateInvite, expire );
+
+			// As AddInvite.ClickSend builds it while isResetting.
+			ConnectInvite reset = Invite( share_id, "carl@example.test, dora@example.test" );
+			reset.SetString( ConnectClient.INVITE_FIELD_ID, reset_id );
+			reset.SetStringBytes( ConnectClient.INVITE_FIELD_NOTE, Utils.ToUtf8( "Grüße" ) );
+			Assert.Equal( "carl@example.test, dora@example.test", ConnectClient.CastToInvite( SendFirst( eActionType.eUpdateInvite, reset ) ).GetString( ConnectClient.INVITE_FIELD_ADDRESS_LIST ) );
+
+			BasicObjectGroup group;
+			Send( eActionType.eGetInviteList, null, out group );
+			ConnectInvite first = ConnectClient.CastToInvite( group.GetFirstObject() );
+			Assert.Equal( DateTime.Today.ToString( "yyyy-MM-dd" ), first.GetString( ConnectClient.INVITE_FIELD_EXPIRATION ) );
+			Assert.Equal( "bob@example.test", first.GetString( ConnectClient.INVITE_FIELD_ADDRESS_LIST ) );
+			ConnectInvite second = ConnectClient.CastToInvite( group.GetNextObject() );
+			Assert.Equal( reset_id, second.GetString( ConnectClient.INVITE_FIELD_ID ) );
+			Assert.Equal( "carl@example.test, dora@example.test", second.GetString( ConnectClient.INVITE_FIELD_ADDRESS_LIST ) );
+			Assert.Equal( "Grüße", Utils.FromUtf8( second.GetStringBytes( ConnectClient.INVITE_FIELD_NOTE ) ) );
+		}
+
+		[Fact]
 		public void EditAccount()
 		{
 			CreateAccount();

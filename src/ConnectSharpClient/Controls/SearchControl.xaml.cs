@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -86,6 +87,7 @@ namespace ConnectSharpClient.Controls
             app_window.add_invite_control.Visibility = Visibility.Visible;
             app_window.add_invite_control.FileName.Text = s.name;
             app_window.add_invite_control.Description.Text = s.description;
+            app_window.add_invite_control.note_box.Text = AccountControl.GetSignature();
             app_window.PageCaption.Text = "Add Invites";
             app_window.add_invite_control.isResetting = false;
             Visibility = Visibility.Hidden;
@@ -126,8 +128,32 @@ namespace ConnectSharpClient.Controls
 			w.add_invite_control.ResendInvite(ci);
         }
 
-        private void ClickExpire(object sender, RoutedEventArgs e){}
-        private void ClickReset(object sender, RoutedEventArgs e){}
+        private void ClickExpire(object sender, RoutedEventArgs e)
+        {
+            var invite = (SharesListControl.Invite)((Button) sender).DataContext;
+            if (invite == null)
+                return;
+            // An invite expires by taking today as its expiration date.
+            var ci = new ConnectInvite();
+            ci.SetString(ConnectClient.INVITE_FIELD_ID, invite.id);
+            ci.SetString(ConnectClient.INVITE_FIELD_EXPIRATION, System.DateTime.Today.ToString("yyyy-MM-dd"));
+            AddInvite.SendInvite(eActionType.eUpdateInvite, ci, "expired");
+        }
+
+        private void ClickReset(object sender, RoutedEventArgs e)
+        {
+            var invite = (SharesListControl.Invite)((Button) sender).DataContext;
+            if (invite == null)
+                return;
+            // Opens the add-invite page as for a new invite to the share that holds this one, then
+            // turns it into a reset of this invite.
+            ClickInvite(new Button { DataContext = SharesListControl.m_oc.First(s => s.invites.Contains(invite)) }, e);
+            var w = (MainWindow)Window.GetWindow(this);
+            w.add_invite_control.isResetting = true;
+            w.add_invite_control.currInvite = invite;
+            w.add_invite_control.addresses_box.Text = invite.address_list;
+            w.PageCaption.Text = "Reset Invite";
+        }
 
         private void SearchKeyUp(object sender, KeyEventArgs e)
         {
