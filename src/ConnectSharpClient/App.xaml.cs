@@ -146,7 +146,7 @@ namespace ConnectSharpClient
 			if ("" == name)
 				return;
 
-			string server = "http://contacts-server.example";//debug dev
+			string server = "https://contacts-server.example";//debug dev
 			var cr = ConnectClient.CreateConnectRequest(eActionType.eCreateContact, server, c_account, c_pass);
 
 			// Create a contact object to send with the request.
@@ -166,8 +166,8 @@ namespace ConnectSharpClient
 
 			// Create a container to hold the response object we receive after sending the request.
 			var bog = new BasicObjectGroup();
-			ConnectClient.ProcessConnectReply(bog, boc, eActionType.eCreateContact);
-			if (err != eConnectionError.eNone)
+			eConnectParserError pErr = ConnectClient.ProcessConnectReply(bog, boc, eActionType.eCreateContact);
+			if (pErr != eConnectParserError.eParserNone)
 				return;
 
 			// Get the response object form the response object container.

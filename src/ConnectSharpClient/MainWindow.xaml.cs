@@ -15,7 +15,7 @@ namespace ConnectSharpClient
 	{
 		public class AuthInfo
 		{
-			public string m_server = "http://connect-server.example";
+			public string m_server = "https://connect-server.example";
 			public string m_username = "";
 			public string m_password = "";
 		}
