@@ -167,7 +167,7 @@ namespace ConnectSharpClient
 			// Create a container to hold the response object we receive after sending the request.
 			var bog = new BasicObjectGroup();
 			eConnectParserError pErr = ConnectClient.ProcessConnectReply(bog, boc, eActionType.eCreateContact);
-			if (pErr != eConnectParserError.eParserNone)
+			if (!ConnectSharpClient.MainWindow.CheckParserError(pErr, bog, boc))
 				return;
 
 			// Get the response object form the response object container.
